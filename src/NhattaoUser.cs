@@ -1,0 +1,7 @@
+namespace Obsalin
+{
+    public class NhattaoUser
+    {
+        public NhattaoUser data { get; set; }
+    }
+}
