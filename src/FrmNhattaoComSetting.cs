@@ -175,7 +175,7 @@ public partial class FrmNhattaoComSetting : UIEditForm
 
                 if (!string.IsNullOrEmpty(FilterPhoneInitial.Text))
                 {
-                    var prefixes = FilterPhoneInitial.Text.Split("", StringSplitOptions.None);
+                    var prefixes = FilterPhoneInitial.Text.Split(new[] { "" }, StringSplitOptions.None);
                     var items = new List<string>();
                     foreach (var b in prefixes) items.Add(s + b + "õ");
                     n = string.Join("", items);

@@ -1,0 +1,22 @@
+namespace Obsalin
+{
+    using Sunny.UI;
+
+    public class CT : BaseConfig<CT>
+    {
+        public string Options { get; set; } = "Options";
+        public string Filters { get; set; } = "Filters";
+        public string Login { get; set; } = "Login";
+        public string Username { get; set; } = "Username";
+        public string Password { get; set; } = "Password";
+        public string IsSaveOnlyHasPhone { get; set; } = "Save only results with a phone number";
+        public string Interval { get; set; } = "Interval";
+        public string GetList { get; set; } = "Get list";
+        public string NextPage { get; set; } = "Next page";
+        public string GetDetail { get; set; } = "Get detail";
+        public string Seconds { get; set; } = "seconds";
+        public string FilterBlockedUrls { get; set; } = "Blocked URLs (comma separated)";
+        public string ResetDefault { get; set; } = "Reset default";
+        public string PhoneInitial { get; set; } = "phone initial";
+    }
+}
