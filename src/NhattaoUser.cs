@@ -2,6 +2,6 @@ namespace Obsalin
 {
     public class NhattaoUser
     {
-        public NhattaoUser data { get; set; }
+        public NhattaoUserData data { get; set; }
     }
 }
