@@ -99,6 +99,8 @@ public partial class FrmNhattaoComSetting : UIEditForm
             if (StringHelper.Right(FilterUrls.Text, 1) == ",")
                 FilterUrls.Text = StringHelper.Left(FilterUrls.Text, FilterUrls.Text.Length - 1);
             step++; // 3
+            foreach (var box in new[] { IntervalListMin, IntervalListMax, IntervalNextPageMin, IntervalNextPageMax, IntervalDetailMin, IntervalDetailMax })
+                Convert.ToInt32(box.Text); // a non-numeric interval fails here, before any setting is stored
             Session.Cfg.Username = Username.Text;
             Session.Cfg.Password = Password.Text.EncryptRSA("");
             Session.Cfg.IsSaveOnlyHasPhone = IsSaveOnlyHasPhone.Checked;
@@ -109,11 +111,12 @@ public partial class FrmNhattaoComSetting : UIEditForm
             Session.Cfg.IntervalDetailMin = Convert.ToInt32(IntervalDetailMin.Text);
             Session.Cfg.IntervalDetailMax = Convert.ToInt32(IntervalDetailMax.Text);
             Session.Cfg.FilterUrls = FilterUrls.Text;
-            Session.LastUpdate = DateTime.Now;
+            Session.LastUpdate = DateTime.UtcNow;
         }
         catch (Exception ex)
         {
             App.Debug($"Error {step}: {ex.Message}", "Nhattaocom");
+            MessageBox.Show(this, ex.Message, Text, MessageBoxButtons.OK, MessageBoxIcon.Error);
         }
     }
     

@@ -88,18 +88,30 @@ namespace Obsalin.Tests
         }
 
         [Fact]
-        public void OkStopsSavingAtANonNumericInterval()
+        public void OkSavesNothingAndShowsTheErrorAtANonNumericInterval()
         {
             var session = NewSession();
             var log = new StringWriter();
             var console = Console.Out;
+            var shown = false;
             Console.SetOut(log);
             try
             {
                 using (var form = Open(session))
+                using (var timer = new Timer { Interval = 100 })
                 {
-                    Get<TextBox>(form, "IntervalListMin").Text = "x";
-                    Get<TextBox>(form, "IntervalDetailMax").Text = "9";
+                    // Closes the error box that OK shows.
+                    timer.Tick += (sender, e) =>
+                    {
+                        var box = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f != form && f.Text == form.Text);
+                        if (box == null) return;
+                        shown = true;
+                        box.Close();
+                    };
+                    timer.Start();
+                    Get<TextBox>(form, "Username").Text = "bob";
+                    Get<TextBox>(form, "IntervalListMin").Text = "2";
+                    Get<TextBox>(form, "IntervalDetailMax").Text = "x";
                     Get<Button>(form, "btnOK").PerformClick();
                 }
             }
@@ -107,9 +119,10 @@ namespace Obsalin.Tests
             {
                 Console.SetOut(console);
             }
+            Assert.Equal("", session.Cfg.Username);
             Assert.Equal(1, session.Cfg.IntervalListMin);
-            Assert.Equal(5, session.Cfg.IntervalDetailMax);
             Assert.Contains("[Nhattaocom] Error 3:", log.ToString());
+            Assert.True(shown);
         }
 
         [Fact]
