@@ -70,8 +70,7 @@ public partial class FrmNhattaoComSetting : UIEditForm
 
     private void BtnReset_Click(object sender, EventArgs e)
     {
-        var defaultCfg = new AppSettings();
-        SetCfg(defaultCfg);
+        SetCfg(new AppSettings());
     }
 
     private void IsSaveOnlyHasPhone_CheckedChanged(object sender, EventArgs e)
@@ -173,8 +172,7 @@ public partial class FrmNhattaoComSetting : UIEditForm
             Session.Cfg.FilterPhoneInitial = FilterPhoneInitial.Text;
             if (!string.IsNullOrEmpty(PhoneFormat.Text) && !string.IsNullOrEmpty(FilterPhoneInitial.Text))
             {
-                var s = "";
-                s = StringHelper.GetBetween(PhoneFormat.Text, ";quot;", Module1.SERT("퍘", 1984811889));
+                var s = StringHelper.GetBetween(PhoneFormat.Text, ";quot;", Module1.SERT("퍘", 1984811889));
 
                 if (!string.IsNullOrEmpty(FilterPhoneInitial.Text))
                 {
@@ -190,7 +188,7 @@ public partial class FrmNhattaoComSetting : UIEditForm
             App.Debug($"Error: {ex.Message}", "Nhattaocom");
         }
 
-        FilterPhoneInitialInfo.Text = $"{n}, {Sunny.UI.BaseConfig<CT>.Current.PhoneInitial}";
+        FilterPhoneInitialInfo.Text = $"{n}, {BaseConfig<CT>.Current.PhoneInitial}";
     }
 
     private void Username_TextChanged(object sender, EventArgs e)
